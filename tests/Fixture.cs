@@ -39,11 +39,21 @@ namespace torreNex.Business.Tests
             db.SubmitChanges();
         }
 
+        /// <summary>Adds a module of the site to mp_Modules and gives its id.</summary>
+        public static int Module(int siteID)
+        {
+            var db = new ArticleDataContext();
+            var module = new ud_Module { SiteID = siteID };
+            db.ud_Modules.InsertOnSubmit(module);
+            db.SubmitChanges();
+            return module.ModuleID;
+        }
+
         /// <summary>Creates a category through the library and gives its id.</summary>
-        public static int Category(int moduleID, string name, int parentID)
+        public static int Category(int moduleID, string name, int parentID, int sortOrder = 0)
         {
             var categories = new DBArticleCategory();
-            categories.Create(moduleID, name, parentID, 0, null, null);
+            categories.Create(moduleID, name, parentID, sortOrder, null, null);
             return categories.GetAll(moduleID).Single(c => c.Category == name).CategoryID;
         }
 
