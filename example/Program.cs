@@ -62,7 +62,7 @@ namespace torreNex.Business.Example
             var linq = new DBArticleLinq();
             int totalPages;
             List<torreNex> page = linq.GetPageByModuleId(moduleID, 2, 1, out totalPages);
-            Console.WriteLine("Page 1 of module {0} ({1} pages of 2):", moduleID, totalPages);
+            Console.WriteLine("Module {0}, page 1 of {1} (2 articles a page):", moduleID, totalPages);
             page.ForEach(a => Console.WriteLine("  " + a.Heading));
 
             Console.WriteLine("Search \"duong pho ha noi\":");

@@ -281,7 +281,7 @@ sealed class Session
                     tokens.Done(done, More | Count, rows, select ? SelectCommand : DataCommand);
                 }
             }
-            catch (SqliteException e)
+            catch (Exception e)
             {
                 Console.Error.WriteLine("stand-in: " + e.Message + "\n" + sql);
                 tokens.Error(e.Message);
@@ -482,34 +482,22 @@ sealed class Session
             Bytes(Encoding.Unicode.GetBytes(text));
         }
 
-        Tokens EnvChange(byte type, byte[] newValue, byte[] oldValue, Action write)
-        {
-            Byte(0xE3);
-            UInt16(1 + newValue.Length + oldValue.Length + 2);
-            Byte(type);
-            write();
-            return this;
-        }
-
+        /// <summary>ENVCHANGE: B_VARCHAR values (unit 2, a length in characters) or B_VARBYTE ones.</summary>
         public Tokens EnvChange(byte type, string newValue, string oldValue)
         {
-            byte[] newBytes = Encoding.Unicode.GetBytes(newValue), oldBytes = Encoding.Unicode.GetBytes(oldValue);
-            return EnvChange(type, newBytes, oldBytes, () =>
-            {
-                ShortString(newValue);
-                ShortString(oldValue);
-            });
+            return EnvChange(type, Encoding.Unicode.GetBytes(newValue), Encoding.Unicode.GetBytes(oldValue), 2);
         }
 
-        public Tokens EnvChange(byte type, byte[] newValue, byte[] oldValue)
+        public Tokens EnvChange(byte type, byte[] newValue, byte[] oldValue, int unit = 1)
         {
-            return EnvChange(type, newValue, oldValue, () =>
-            {
-                Byte(newValue.Length);
-                Bytes(newValue);
-                Byte(oldValue.Length);
-                Bytes(oldValue);
-            });
+            Byte(0xE3);
+            UInt16(3 + newValue.Length + oldValue.Length);
+            Byte(type);
+            Byte(newValue.Length / unit);
+            Bytes(newValue);
+            Byte(oldValue.Length / unit);
+            Bytes(oldValue);
+            return this;
         }
 
         public Tokens LoginAck()
