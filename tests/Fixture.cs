@@ -23,12 +23,11 @@ namespace torreNex.Business.Tests
             };
         }
 
-        public static torreNex[] Save(params torreNex[] articles)
+        public static void Save(params torreNex[] articles)
         {
             var db = new ArticleDataContext();
             db.torreNexs.InsertAllOnSubmit(articles);
             db.SubmitChanges();
-            return articles;
         }
 
         public static void Link(int categoryID, params torreNex[] articles)
