@@ -110,6 +110,7 @@ namespace torreNex.Business
             }
             catch (Exception ex)
             {
+                db.DiscardPendingChanges();
             }
             return result;
         }
@@ -132,6 +133,7 @@ namespace torreNex.Business
             }
             catch (Exception ex)
             {
+                db.DiscardPendingChanges();
             }
             return result;
         }
@@ -166,6 +168,7 @@ namespace torreNex.Business
             }
             catch (Exception ex)
             {
+                db.DiscardPendingChanges();
             }
             // fileID is read even when SubmitChanges failed; in that case the database never
             // assigned the key, so the value is whatever the new object holds by default.
@@ -199,6 +202,7 @@ namespace torreNex.Business
                 }
                 catch (Exception ex)
                 {
+                    db.DiscardPendingChanges();
                 }
             }
             return result;
@@ -273,6 +277,7 @@ namespace torreNex.Business
             }
             catch (Exception ex)
             {
+                db.DiscardPendingChanges();
             }
             return result;
         }
@@ -295,6 +300,7 @@ namespace torreNex.Business
             }
             catch (Exception ex)
             {
+                db.DiscardPendingChanges();
             }
             return result;
         }
@@ -320,7 +326,7 @@ namespace torreNex.Business
                 db.SubmitChanges();
                 result = true;
             }
-            catch{}
+            catch { db.DiscardPendingChanges(); }
             return result;
         }
         /// <summary>
@@ -348,6 +354,7 @@ namespace torreNex.Business
             }
             catch (Exception ex)
             {
+                db.DiscardPendingChanges();
             }
             return result;
         }
@@ -368,6 +375,7 @@ namespace torreNex.Business
                 }
                 catch (Exception ex)
                 {
+                    db.DiscardPendingChanges();
                 }
             }
             return result;

@@ -207,6 +207,7 @@ namespace torreNex.Business
             }
             catch
             {
+                db.DiscardPendingChanges();
             }
             return success;
         }
@@ -230,6 +231,7 @@ namespace torreNex.Business
                 }
                 catch
                 {
+                    db.DiscardPendingChanges();
                 }
             }
             return success;

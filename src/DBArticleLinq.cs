@@ -666,13 +666,14 @@ namespace torreNex.Business
 
 			try
 			{
-				// Any failure to save is swallowed and reported only as false; the lowered value
-				// stays on the tracked entity in this context.
+				// Any failure to save is swallowed and reported only as false; the tracked entity
+				// gets its count back, so a later save on this context does not store the lowered
+				// value.
 				db.SubmitChanges();
 				return true;
 			}
 			catch
-			{ }
+			{ db.DiscardPendingChanges(); }
 
 			return false;
         }

@@ -50,7 +50,7 @@ namespace torreNex.Business
                 db.SubmitChanges();
                 result = true;
             }
-            catch { }
+            catch { db.DiscardPendingChanges(); }
 
             return result;
         }
@@ -75,7 +75,7 @@ namespace torreNex.Business
                 db.SubmitChanges();
                 result = true;
             }
-            catch { }
+            catch { db.DiscardPendingChanges(); }
 
             return result;
         }
@@ -95,7 +95,7 @@ namespace torreNex.Business
                     db.SubmitChanges();
                     result = true;
                 }
-                catch { }
+                catch { db.DiscardPendingChanges(); }
 
             }
             return result;

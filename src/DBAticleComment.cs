@@ -64,7 +64,7 @@ namespace torreNex.Business
                 db.SubmitChanges();
                 return true;
             }
-            catch { }
+            catch { db.DiscardPendingChanges(); }
 
             return false;
         }
@@ -87,7 +87,7 @@ namespace torreNex.Business
                 db.SubmitChanges();
                 success = true;
             }
-            catch { }
+            catch { db.DiscardPendingChanges(); }
 
 
             return success;

@@ -58,13 +58,12 @@ namespace torreNex.Business
 
             try
             {
-                // Returns false on any exception instead of throwing. The queued deletes stay
-                // pending in this context and are retried by the next SubmitChanges on this
-                // instance.
+                // Returns false on any exception instead of throwing, and takes the queued deletes
+                // back so the next SubmitChanges on this instance does not retry them.
                 db.SubmitChanges();
                 result = true;
             }
-            catch { }
+            catch { db.DiscardPendingChanges(); }
 
             return result;
         }
@@ -95,7 +94,7 @@ namespace torreNex.Business
                 db.SubmitChanges();
                 result = true;
             }
-            catch { }
+            catch { db.DiscardPendingChanges(); }
 
             return result;
         }
@@ -123,7 +122,7 @@ namespace torreNex.Business
                     db.SubmitChanges();
                     result = true;
                 }
-                catch { }
+                catch { db.DiscardPendingChanges(); }
 
             }
             return result;

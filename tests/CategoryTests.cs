@@ -66,7 +66,8 @@ namespace torreNex.Business.Tests
             var categories = new DBArticleCategory();
 
             Assert.False(categories.Create(1003, null, 0, 0, null, null));
-            Assert.Empty(new DBArticleCategory().GetAll(1003));
+            Assert.True(categories.Create(1003, "kept", 0, 0, null, null));
+            Assert.Equal(new[] { "kept" }, new DBArticleCategory().GetAll(1003).Select(c => c.Category));
         }
     }
 }
