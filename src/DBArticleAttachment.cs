@@ -99,8 +99,8 @@ namespace torreNex.Business
         {
             bool result = false;
             torreNexAttachment f = GetOne(fileID);
-            // GetOne returns null when no row has this fileID; DeleteOnSubmit throws on null
-            // before the try block is reached, so a missing row raises instead of returning false.
+            // GetOne returns null when no row has this fileID; that returns false.
+            if (f == null) return result;
             db.torreNexAttachments.DeleteOnSubmit(f);
 
             try
@@ -266,8 +266,9 @@ namespace torreNex.Business
         public bool DeleteItemAttachment(int ID)
         {
             bool result = false;
-            // A missing ID gives null here and DeleteOnSubmit throws outside the try.
+            // A missing ID gives null here, which returns false.
             torreNexItemAttachment f = GetOneItemAttachment(ID);
+            if (f == null) return result;
             db.torreNexItemAttachments.DeleteOnSubmit(f);
 
             try
@@ -313,8 +314,10 @@ namespace torreNex.Business
             foreach (torreNexItemAttachment item in f)
             {
                 // Each link row triggers its own GetOne query; an item linked to three files runs
-                // three lookups before the single submit.
-                listAttach.Add(GetOne(item.FileID));
+                // three lookups before the single submit. A link whose file is already gone adds
+                // nothing.
+                torreNexAttachment attachment = GetOne(item.FileID);
+                if (attachment != null) listAttach.Add(attachment);
             }
             // Both the attachment rows and their link rows are queued and sent together in one
             // SubmitChanges, so either all succeed or the exception leaves result false.

@@ -658,9 +658,9 @@ namespace torreNex.Business
 
         public bool DecreaseCommentCount(int itemID)
         {
-            // GetOne returns null for an unknown itemID, so the next line throws instead of
-            // returning false.
+            // GetOne returns null for an unknown itemID, which returns false.
             var temp_q = GetOne(itemID);
+            if (temp_q == null) return false;
             // The count is not floored, so it can go below zero.
             temp_q.CommentCount -= 1;
 
