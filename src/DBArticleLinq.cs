@@ -281,11 +281,12 @@ namespace torreNex.Business
                                   select p).ToList();
 
             // This keeps every article except those on currentPage. Example: 30 articles, pageSize
-            // 10, currentPage 2 removes items 10 to 19 and returns the other 20. If the count does
-            // not exceed pageSize * currentPage, the list is emptied, so the last page always
-            // yields nothing.
+            // 10, currentPage 2 removes items 10 to 19 and returns the other 20; on the last page
+            // only its own items are removed. A currentPage past the last page empties the list.
             if (q.Count > pageSize * currentPage)
                 q.RemoveRange((currentPage - 1) * pageSize, pageSize);
+            else if (q.Count > (currentPage - 1) * pageSize)
+                q.RemoveRange((currentPage - 1) * pageSize, q.Count - (currentPage - 1) * pageSize);
             else
                 q.Clear();
 
@@ -362,6 +363,8 @@ namespace torreNex.Business
 
             if (q1.Count > pageSize * currentPage)
                 q1.RemoveRange((currentPage - 1) * pageSize, pageSize);
+            else if (q1.Count > (currentPage - 1) * pageSize)
+                q1.RemoveRange((currentPage - 1) * pageSize, q1.Count - (currentPage - 1) * pageSize);
             else
                 q1.Clear();
 
@@ -502,6 +505,8 @@ namespace torreNex.Business
 
             if (temp_q.Count > pageSize * currentPage)
                 temp_q.RemoveRange((currentPage - 1) * pageSize, pageSize);
+            else if (temp_q.Count > (currentPage - 1) * pageSize)
+                temp_q.RemoveRange((currentPage - 1) * pageSize, temp_q.Count - (currentPage - 1) * pageSize);
             else
                 temp_q.Clear();
 
@@ -518,6 +523,8 @@ namespace torreNex.Business
 
             if (temp_q.Count > pageSize * currentPage)
                 temp_q.RemoveRange((currentPage - 1) * pageSize, pageSize);
+            else if (temp_q.Count > (currentPage - 1) * pageSize)
+                temp_q.RemoveRange((currentPage - 1) * pageSize, temp_q.Count - (currentPage - 1) * pageSize);
             else
                 temp_q.Clear();
 
@@ -548,6 +555,8 @@ namespace torreNex.Business
 
             if (temp_q.Count > pageSize * currentPage)
                 temp_q.RemoveRange((currentPage - 1) * pageSize, pageSize);
+            else if (temp_q.Count > (currentPage - 1) * pageSize)
+                temp_q.RemoveRange((currentPage - 1) * pageSize, temp_q.Count - (currentPage - 1) * pageSize);
             else
                 temp_q.Clear();
 
@@ -627,6 +636,8 @@ namespace torreNex.Business
 
             if (list.Count > pageSize * currentPage)
                 list.RemoveRange((currentPage - 1) * pageSize, pageSize);
+            else if (list.Count > (currentPage - 1) * pageSize)
+                list.RemoveRange((currentPage - 1) * pageSize, list.Count - (currentPage - 1) * pageSize);
             else
                 list.Clear();
 

@@ -71,6 +71,8 @@ namespace torreNex.Business.Tests
             Assert.Equal(3, totalPages);
             Assert.Equal(Names(1, 10).Concat(Names(21, 25)), Headings(articles.GetOthersPageByModuleId(103, 10, 2)));
             Assert.Equal(Names(11, 25), Headings(articles.GetOthersPageCategory(parent, 10, 1)));
+            Assert.Equal(Names(1, 20), Headings(articles.GetOthersPageByModuleId(103, 10, 3)));
+            Assert.Equal(Names(1, 20), Headings(articles.GetOthersPageCategory(parent, 10, 3)));
         }
 
         [Fact]

@@ -79,6 +79,9 @@ namespace torreNex.Business.Tests
             Assert.Equal(new[] { "b2", "b4" }, Headings(articles.GetOthersPageModule(modules, 2, 1)));
             Assert.Equal(new[] { "b1", "b5" }, Headings(articles.GetOthersPageMostViewModule(modules, 2, 1)));
             Assert.Equal(new[] { "b4" }, Headings(articles.GetOthersPageHotModule(modules, 1, 1)));
+            Assert.Equal(new[] { "b5", "b1" }, Headings(articles.GetOthersPageModule(modules, 2, 2)));
+            Assert.Equal(new[] { "b2", "b4" }, Headings(articles.GetOthersPageMostViewModule(modules, 2, 2)));
+            Assert.Equal(new[] { "b1" }, Headings(articles.GetOthersPageHotModule(modules, 1, 2)));
         }
 
         [Fact]
@@ -105,6 +108,7 @@ namespace torreNex.Business.Tests
             Assert.Equal(2, totalPages);
             Assert.Equal(new[] { "sport" }, Headings(articles.GetPageTag(61, 1, 2, "Bong-Da", out totalPages)));
             Assert.Equal(new[] { "sport" }, Headings(articles.GetOthersPageTag(61, 1, 1, "bong-da")));
+            Assert.Equal(new[] { "football" }, Headings(articles.GetOthersPageTag(61, 1, 2, "bong-da")));
             Assert.Equal(new[] { "sport" }, Headings(articles.GetPageTag(61, 10, 1, "the-thao", out totalPages)));
             Assert.Equal(new[] { "football", "music" }, Headings(articles.GetAllTag(61, 2)));
         }
