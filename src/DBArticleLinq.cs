@@ -376,7 +376,7 @@ namespace torreNex.Business
         {
             List<torreNex> list = new List<torreNex>();
             // Runs one article query per category link. A link whose article is unpublished or not
-            // yet started adds null, so the result can contain nulls.
+            // yet started adds nothing.
             var temp_q = db.torreNexItemCategories.Where(p => p.torreNexCategory.CategoryID.Equals(categoryID));
 
             foreach (var item in temp_q)
@@ -387,7 +387,7 @@ namespace torreNex.Business
                                 && p.StartDate < DateTime.UtcNow
                                 select p).FirstOrDefault();
 
-                list.Add(a);
+                if (a != null) list.Add(a);
             }
             return list;
         }

@@ -46,7 +46,7 @@ namespace torreNex.Business.Tests
             Assert.Equal(new[] { "old" }, Headings(articles.GetOtherArticlesByItemID(recent.ItemID, 102, category)));
             Assert.Equal(new[] { "recent", "old" }, Headings(articles.GetArticleByCategory(102, category)));
             Assert.Equal(new[] { "ahead", "hidden", "recent", "old" }, Headings(articles.GetAllByCategoryID(category)));
-            Assert.Equal(new[] { "old", "recent", null, null }, Headings(articles.GetArticlesByCategory(category)));
+            Assert.Equal(new[] { "old", "recent" }, Headings(articles.GetArticlesByCategory(category)));
         }
 
         [Fact]
