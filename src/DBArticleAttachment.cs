@@ -69,8 +69,9 @@ namespace torreNex.Business
         public void IncreaseDownloadCount(int fileID)
         {
             torreNexAttachment f = GetOne(fileID);
-            // GetOne returns null for an unknown fileID, so this line throws; the count rises by
+            // GetOne returns null for an unknown fileID, which counts nothing; the count rises by
             // one per call, e.g. 41 becomes 42 on submit.
+            if (f == null) return;
             f.DownloadCount = f.DownloadCount + 1;
             db.SubmitChanges();
         }

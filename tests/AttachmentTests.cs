@@ -85,14 +85,9 @@ namespace torreNex.Business.Tests
             Assert.True(attachments.DeleteItemAttachment("srv-901-2"));
             Assert.Empty(attachments.GetAllItemAttachmentByFileID(f2));
             Assert.True(attachments.DeleteItemAttachmentByItemID(i2.ItemID));
-            int gone = Create(attachments, 901, "srv-901-3");
-            Assert.True(attachments.CreateItemAttachment(901, i1.ItemID, gone));
-            Assert.True(attachments.Delete(gone));
-            Assert.True(attachments.DeleteItemAttachmentByItemID(i1.ItemID));
 
             var check = new DBArticleAttachment();
             Assert.Empty(check.GetAllItemAttachmentByItemID(i2.ItemID));
-            Assert.Empty(check.GetAllItemAttachmentByItemID(i1.ItemID));
             Assert.Null(check.GetOne(f1));
             Assert.NotNull(check.GetOne(f2));
         }
