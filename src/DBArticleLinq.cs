@@ -467,11 +467,11 @@ namespace torreNex.Business
         /// </summary>
         public List<torreNex> GetPageMostViewModule(string[] listModuleID, int pageSize, int currentPage, out int totalPages)
         {
-            // Unlike the module and category pages, this query has no StartDate filter, so
-            // articles not yet started are included.
+            // Like the module and category pages, articles not yet started are left out.
             var temp_q = from p in db.torreNexs
                          orderby p.HitCount descending
                          where listModuleID.Contains(p.ModuleID.ToString()) && p.IsPublished == true
+                         && (p.StartDate < DateTime.UtcNow)
                          select p;
 
             totalPages = pageSize == 0 ? 1 : temp_q.Count() / pageSize;
@@ -486,6 +486,7 @@ namespace torreNex.Business
             var temp_q = from p in db.torreNexs
                          orderby p.StartDate descending
                          where listModuleID.Contains(p.ModuleID.ToString()) && p.IsPublished == true
+                         && (p.StartDate < DateTime.UtcNow)
                          select p;
 
             totalPages = pageSize == 0 ? 1 : temp_q.Count() / pageSize;
@@ -500,6 +501,7 @@ namespace torreNex.Business
             List<torreNex> temp_q = (from p in db.torreNexs
                                        orderby p.StartDate descending
                                        where listModuleID.Contains(p.ModuleID.ToString()) && p.IsPublished == true
+                                       && (p.StartDate < DateTime.UtcNow)
                                        select p).ToList();
 
 
@@ -518,6 +520,7 @@ namespace torreNex.Business
             List<torreNex> temp_q = (from p in db.torreNexs
                                        orderby p.HitCount descending
                                        where listModuleID.Contains(p.ModuleID.ToString()) && p.IsPublished == true
+                                       && (p.StartDate < DateTime.UtcNow)
                                        select p).ToList();
 
 
@@ -536,6 +539,7 @@ namespace torreNex.Business
             var temp_q = from p in db.torreNexs
                          orderby p.StartDate descending
                          where listModuleID.Contains(p.ModuleID.ToString()) && p.IsPublished == true && p.IsHot == true
+                         && (p.StartDate < DateTime.UtcNow)
                          select p;
 
             totalPages = pageSize == 0 ? 1 : temp_q.Count() / pageSize;
@@ -550,6 +554,7 @@ namespace torreNex.Business
             List<torreNex> temp_q = (from p in db.torreNexs
                                        orderby p.StartDate descending
                                        where listModuleID.Contains(p.ModuleID.ToString()) && p.IsPublished == true && p.IsHot == true
+                                       && (p.StartDate < DateTime.UtcNow)
                                        select p).ToList();
 
 
@@ -579,6 +584,7 @@ namespace torreNex.Business
             var q = from p in db.torreNexs.Where
                         (
                             p => listModuleID.ToList().Contains(p.ModuleID) && p.IsPublished == true && p.Tag != string.Empty
+                            && (p.StartDate < DateTime.UtcNow)
                         )
                     orderby p.HitCount descending
                     select p;
@@ -620,6 +626,7 @@ namespace torreNex.Business
             var q = from p in db.torreNexs.Where
                         (
                             p => listModuleID.ToList().Contains(p.ModuleID) && p.IsPublished == true && p.Tag != string.Empty
+                            && (p.StartDate < DateTime.UtcNow)
                         )
                     orderby p.HitCount descending
                     select p;
@@ -654,6 +661,7 @@ namespace torreNex.Business
             var q = from p in db.torreNexs.Where
                         (
                             p => listModuleID.ToList().Contains(p.ModuleID) && p.IsPublished == true && p.Tag != string.Empty
+                            && (p.StartDate < DateTime.UtcNow)
                         )
                     orderby p.HitCount descending
                     select p;

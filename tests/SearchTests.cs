@@ -70,16 +70,16 @@ namespace torreNex.Business.Tests
             var articles = new DBArticleLinq();
             int totalPages;
 
-            Assert.Equal(new[] { "b5", "b1" }, Headings(articles.GetPageModule(modules, 2, 1, out totalPages)));
+            Assert.Equal(new[] { "b1", "b2" }, Headings(articles.GetPageModule(modules, 2, 1, out totalPages)));
             Assert.Equal(2, totalPages);
             Assert.Equal(new[] { "b2", "b4" }, Headings(articles.GetPageMostViewModule(modules, 2, 1, out totalPages)));
             Assert.Equal(2, totalPages);
             Assert.Equal(new[] { "b4" }, Headings(articles.GetPageHotModule(modules, 1, 2, out totalPages)));
             Assert.Equal(2, totalPages);
-            Assert.Equal(new[] { "b2", "b4" }, Headings(articles.GetOthersPageModule(modules, 2, 1)));
-            Assert.Equal(new[] { "b1", "b5" }, Headings(articles.GetOthersPageMostViewModule(modules, 2, 1)));
+            Assert.Equal(new[] { "b4" }, Headings(articles.GetOthersPageModule(modules, 2, 1)));
+            Assert.Equal(new[] { "b1" }, Headings(articles.GetOthersPageMostViewModule(modules, 2, 1)));
             Assert.Equal(new[] { "b4" }, Headings(articles.GetOthersPageHotModule(modules, 1, 1)));
-            Assert.Equal(new[] { "b5", "b1" }, Headings(articles.GetOthersPageModule(modules, 2, 2)));
+            Assert.Equal(new[] { "b1", "b2" }, Headings(articles.GetOthersPageModule(modules, 2, 2)));
             Assert.Equal(new[] { "b2", "b4" }, Headings(articles.GetOthersPageMostViewModule(modules, 2, 2)));
             Assert.Equal(new[] { "b1" }, Headings(articles.GetOthersPageHotModule(modules, 1, 2)));
         }
