@@ -14,10 +14,10 @@ namespace torreNex.Business
 
         public torreNexCategory GetOne(int categoryID)
         {
-            var foo = from p in db.torreNexCategories
-                      where p.CategoryID.Equals(categoryID)
-                      select p;
-            return foo.FirstOrDefault();
+            var category = from p in db.torreNexCategories
+                           where p.CategoryID.Equals(categoryID)
+                           select p;
+            return category.FirstOrDefault();
         }
 
         /// <summary>
@@ -26,18 +26,18 @@ namespace torreNex.Business
         /// </summary>
         public torreNexItemCategory GetArticleItemCategory(int itemID)
         {
-            var foo = from p in db.torreNexItemCategories
-                      where p.ItemID.Equals(itemID)
-                      select p;
-            return foo.FirstOrDefault();
+            var links = from p in db.torreNexItemCategories
+                        where p.ItemID.Equals(itemID)
+                        select p;
+            return links.FirstOrDefault();
         }
 
         public List<torreNexItemCategory> GetAllArticleItemCategory(int catID)
         {
-            var foo = from p in db.torreNexItemCategories
-                      where p.CategoryID.Equals(catID)
-                      select p;
-            return foo.ToList();
+            var links = from p in db.torreNexItemCategories
+                        where p.CategoryID.Equals(catID)
+                        select p;
+            return links.ToList();
         }
 
         /// <summary>
@@ -59,37 +59,36 @@ namespace torreNex.Business
 
         public List<torreNexCategory> GetAll(int moduleID)
         {
-            var foo = from p in db.torreNexCategories
-                      where p.ModuleID.Equals(moduleID)
-                      orderby p.SortOrder, p.LastModified descending
-                      select p;
-            return foo.ToList();
+            var categories = from p in db.torreNexCategories
+                             where p.ModuleID.Equals(moduleID)
+                             orderby p.SortOrder, p.LastModified descending
+                             select p;
+            return categories.ToList();
         }
 
         public List<torreNexCategory> GetAll(int moduleID, int number)
         {
-            var foo = from p in db.torreNexCategories
-                      where p.ModuleID.Equals(moduleID)
-                      orderby p.SortOrder, p.LastModified descending
-                      select p;
+            var categories = from p in db.torreNexCategories
+                             where p.ModuleID.Equals(moduleID)
+                             orderby p.SortOrder, p.LastModified descending
+                             select p;
             // Counting first costs an extra query; Take alone would return the same rows when
             // fewer than number exist.
-            if (foo.Count() > number)
+            if (categories.Count() > number)
             {
-                return foo.Take(number).ToList();
+                return categories.Take(number).ToList();
             }
             else
-                return foo.ToList();
+                return categories.ToList();
 
         }
 
         public List<torreNexCategory> GetChildren(int categoryId)
         {
-            var foo = (from p in db.torreNexCategories
-                       where p.ParentID.Equals(categoryId)
-                       orderby p.SortOrder, p.LastModified descending
-                       select p).ToList();
-            return foo;
+            return (from p in db.torreNexCategories
+                    where p.ParentID.Equals(categoryId)
+                    orderby p.SortOrder, p.LastModified descending
+                    select p).ToList();
         }
 
         /// <summary>
@@ -126,11 +125,11 @@ namespace torreNex.Business
 
         public List<torreNexCategory> GetRoot(int moduleID)
         {
-            var foo = from p in db.torreNexCategories
-                      where p.ModuleID.Equals(moduleID) && p.ParentID.Equals(0)
-                      orderby p.SortOrder, p.LastModified descending
-                      select p;
-            return foo.ToList();
+            var categories = from p in db.torreNexCategories
+                             where p.ModuleID.Equals(moduleID) && p.ParentID.Equals(0)
+                             orderby p.SortOrder, p.LastModified descending
+                             select p;
+            return categories.ToList();
         }
 
         /// <summary>
