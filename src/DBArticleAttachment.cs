@@ -179,17 +179,17 @@ namespace torreNex.Business
         /// <summary>
         /// Cập nhật file đính kèm
         /// </summary>
-        /// <param name="categoryID"></param>
+        /// <param name="fileID"></param>
         /// <param name="fileName"></param>
         /// <param name="serverFileName"></param>
         /// <param name="sizeInKB"></param>
         /// <returns></returns>
-        public bool Update(int categoryID, string fileName, string serverFileName, int sizeInKB)
+        public bool Update(int fileID, string fileName, string serverFileName, int sizeInKB)
         {
             bool result = false;
-            // The parameter is used as a FileID key despite its name; any value that matches no
-            // attachment makes Update return false without touching the database.
-            torreNexAttachment f = GetOne(categoryID);
+            // A fileID that matches no attachment makes Update return false without touching the
+            // database.
+            torreNexAttachment f = GetOne(fileID);
             if (f != null)
             {
                 f.FileName = fileName;
