@@ -377,9 +377,9 @@ namespace torreNex.Business
             List<torreNex> list = new List<torreNex>();
             // Runs one article query per category link. A link whose article is unpublished or not
             // yet started adds nothing.
-            var temp_q = db.torreNexItemCategories.Where(p => p.torreNexCategory.CategoryID.Equals(categoryID));
+            var links = db.torreNexItemCategories.Where(p => p.torreNexCategory.CategoryID.Equals(categoryID));
 
-            foreach (var item in temp_q)
+            foreach (var item in links)
             {
                 torreNex a = (from p in db.torreNexs
                                 orderby p.StartDate descending
@@ -678,10 +678,10 @@ namespace torreNex.Business
         public bool DecreaseCommentCount(int itemID)
         {
             // GetOne returns null for an unknown itemID, which returns false.
-            var temp_q = GetOne(itemID);
-            if (temp_q == null) return false;
+            var article = GetOne(itemID);
+            if (article == null) return false;
             // The count is not floored, so it can go below zero.
-            temp_q.CommentCount -= 1;
+            article.CommentCount -= 1;
 
 			try
 			{
